@@ -1,0 +1,9 @@
+using Client.GUI.Base.Data;
+
+namespace Countdown.Client.ViewModels
+{
+    public interface ISettingsViewModel
+    {
+        Settings Settings { get; set; }
+    }
+}
