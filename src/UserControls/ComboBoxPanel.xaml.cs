@@ -72,7 +72,7 @@ namespace Countdown.Client.Views.UserControls
         private void OnLoaded(object sender, RoutedEventArgs routedEventArgs)
         {
             // For example, a panel named "TypeControl" logs as "ComboBoxPanel TypeControl".
-            _logger = LogManager.GetLogger(_logger.Name + " " + Name);
+            _logger = LogManager.GetLogger("ComboBoxPanel " + Name);
         }
 
         /// <summary>
