@@ -87,9 +87,7 @@ namespace Countdown.Client.ViewModels
 
             // Profit = stake × WinPayout / 100. A stake of 25 at a payout of 80 gives 20.00.
             // Math.Round on decimal rounds midpoints to even, so 0.125 becomes 0.12.
-            var v = (decimal)SelectedAmount * SelectedInterval.PayoutInfo.WinPayout / 100.0M;
-
-            Profit = Math.Round(v, 2);
+            Profit = Math.Round((decimal)SelectedAmount * SelectedInterval.PayoutInfo.WinPayout / 100.0M, 2);
         }
 
         public int SelectedDeviation
@@ -161,7 +159,7 @@ namespace Countdown.Client.ViewModels
             UpdateConfiguration();
             UpdateLocalization();
 
-            _quotesModel.QuotesUpdated += _quotesModel_QuotesUpdated;
+            _quotesModel.QuotesUpdated += QuotesModelOnQuotesUpdated;
             
             symbolSpy.SymbolSelected += SymbolSpyOnSymbolSelected;
 
@@ -177,13 +175,13 @@ namespace Countdown.Client.ViewModels
                 UpdateLocalizationSymbols();
         }
 
-        void _quotesModel_QuotesUpdated(BoQuote obj)
+        void QuotesModelOnQuotesUpdated(BoQuote quote)
         {
             // Only quotes for the selected symbol update the price, and the bid is what gets
             // shown.
-            if (SelectedSymbol?.Configuration?.Name == obj?.Symbol)
+            if (SelectedSymbol?.Configuration?.Name == quote?.Symbol)
             {
-                CurrentPrice = obj.Bid;
+                CurrentPrice = quote.Bid;
             }
         }
 
@@ -224,11 +222,12 @@ namespace Countdown.Client.ViewModels
 
             foreach (var symbolInfo in Symbols)
             {
-                string res;
-                var exists = _symbolsTranslation.TryGetValue(symbolInfo.Configuration.Name, out res);
+                string translation;
 
                 // A symbol with no translation shows its configuration name.
-                symbolInfo.LocalizedName = exists ? res : symbolInfo.Configuration.Name;
+                symbolInfo.LocalizedName = _symbolsTranslation.TryGetValue(symbolInfo.Configuration.Name, out translation)
+                    ? translation
+                    : symbolInfo.Configuration.Name;
                 list.Add(symbolInfo);
             }
             // A new list instance replaces the old one, so the property change is raised even
@@ -238,7 +237,7 @@ namespace Countdown.Client.ViewModels
 
         public bool CanChangeSymbol { get; set; }
 
-        private void OnSubmit(TradeAction arg)
+        private void OnSubmit(TradeAction action)
         {
             BoRequest request = null;
 
@@ -249,7 +248,7 @@ namespace Countdown.Client.ViewModels
                 if (SelectedSymbol == null)
                     throw new InvalidOperationException("SelectedSymbol == null");
 
-                request = BoRequest.Create(arg, (decimal)SelectedAmount, SelectedSymbol.Configuration.Name, SelectedInterval.Interval, SelectedInterval.PayoutInfo.WinPayout, SelectedDeviation, IsAuto);
+                request = BoRequest.Create(action, (decimal)SelectedAmount, SelectedSymbol.Configuration.Name, SelectedInterval.Interval, SelectedInterval.PayoutInfo.WinPayout, SelectedDeviation, IsAuto);
 
                 Logger.Info("Action button pressed: " + request);
                 
