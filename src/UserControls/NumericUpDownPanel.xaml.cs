@@ -191,10 +191,7 @@ namespace Countdown.Client.Views.UserControls
             {
                 // A value off the grid is replaced by the nearest allowed step, so typed amounts
                 // always land on a step.
-                var closest = _allowedValues.FindClosest(amount);
-                var closestDouble = decimal.ToDouble(closest);
-
-                Value = closestDouble;
+                Value = decimal.ToDouble(_allowedValues.FindClosest(amount));
             }
         }
 
